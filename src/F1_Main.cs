@@ -64,6 +64,7 @@ namespace Misterio
             }
             else
             {
+                notifyIcon.Visible = true;
                 MessageBox.Show(this, "Misterio hide/show hotkey is not selected.\r\nIcon in notification area can't be disabled.",
                     "Warning!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }            
@@ -782,8 +783,11 @@ namespace Misterio
         {
             try
             {
+                // The foreground window is taken once: after hiding, another window comes to the
+                // front.
+                IntPtr hWnd = NativeMethods.GetForegroundWindow();
                 int processID = 0;
-                NativeMethods.GetWindowThreadProcessId(NativeMethods.GetForegroundWindow(), out processID);
+                NativeMethods.GetWindowThreadProcessId(hWnd, out processID);
                 // The panel never hides its own windows.
                 if (processID == Process.GetCurrentProcess().Id)
                 {
@@ -791,7 +795,7 @@ namespace Misterio
                 }
 
                 NativeMethods.WINDOWPLACEMENT placement = new NativeMethods.WINDOWPLACEMENT();
-                NativeMethods.GetWindowPlacement(NativeMethods.GetForegroundWindow(), ref placement);
+                NativeMethods.GetWindowPlacement(hWnd, ref placement);
 
                 if (Program.CurrentSettings.Mute)
                 {
@@ -820,14 +824,14 @@ namespace Misterio
                     }
                 }
 
-                NativeMethods.SetWindowPos(NativeMethods.GetForegroundWindow(), NativeMethods.hWndInsertAfter.HWND_BOTTOM, 0, 0, 0, 0,
+                NativeMethods.SetWindowPos(hWnd, NativeMethods.hWndInsertAfter.HWND_BOTTOM, 0, 0, 0, 0,
                             NativeMethods.uFlags.SWP_NOACTIVATE | NativeMethods.uFlags.SWP_NOSIZE | NativeMethods.uFlags.SWP_NOMOVE);
 
-                NativeMethods.ShowWindow(NativeMethods.GetForegroundWindow(), NativeMethods.WindowShowStyle.Hide);
+                NativeMethods.ShowWindow(hWnd, NativeMethods.WindowShowStyle.Hide);
 
                 // Hidden-by-hotkey windows go to StackWindows. ShowActiveWindow restores the entry
                 // enumerated last.
-                Program.CurrentHiddenWindows.StackWindows.Add(NativeMethods.GetForegroundWindow().ToInt32(), placement);
+                Program.CurrentHiddenWindows.StackWindows.Add(hWnd.ToInt32(), placement);
             }
             catch { }
             Program.SaveHiddenWindows();

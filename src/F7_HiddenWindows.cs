@@ -56,33 +56,55 @@ namespace Misterio
                 // Only two columns exist, so the hex handle is kept as a hidden subitem;
                 // b_ShowWindows_Click parses it back with base 16.
                 items[2] = windowHandle.ToString("X2");
-                Icon icon = null;
-                // Icon fallback order: the associated icon, then SHGetFileInfo, then the default
-                // resource.
-                try
-                {
-                    icon = Icon.ExtractAssociatedIcon(Process.GetProcessById(pid).MainModule.FileName);
-                }
-                catch
-                {
-                    try
-                    {
-                        Native.SHFILEINFO shinfo = new Native.SHFILEINFO(true);
-                        NativeMethods.SHGetFileInfo(Process.GetProcessById(pid).MainModule.FileName, 256, out shinfo, Native.SizeOfSHFILEINFO, 273u);
-                        icon = Icon.FromHandle(shinfo.hIcon);
-                    }
-                    catch
-                    {
-                        icon = Misterio.Properties.Resources.DefaultIcon;
-                    }
-                }
-                imageList.Images.Add(icon);
+                imageList.Images.Add(ProcessIcon(pid));
                 ListViewItem lvItems = new ListViewItem(items, i);
                 listView.Items.Add(lvItems);
                 i++;
             }
 
-            int formHeight = this.MinimumSize.Height;
+            FitToRows(this, listView);
+            this.Invalidate();
+
+            // Sorting after filling is fine because each item keeps its own image index.
+            listView.ListViewItemSorter = new ListViewItemComparer(0);
+            listView.Sort();
+            listView.Focus();
+        }
+
+        /// <summary>
+        /// The icon of a window's program. F3_Windows lists its rows with the same fallbacks.
+        /// </summary>
+        internal static Icon ProcessIcon(int pid)
+        {
+            Icon icon = null;
+            // Icon fallback order: the associated icon, then SHGetFileInfo, then the default
+            // resource.
+            try
+            {
+                icon = Icon.ExtractAssociatedIcon(Process.GetProcessById(pid).MainModule.FileName);
+            }
+            catch
+            {
+                try
+                {
+                    Native.SHFILEINFO shinfo = new Native.SHFILEINFO(true);
+                    NativeMethods.SHGetFileInfo(Process.GetProcessById(pid).MainModule.FileName, 256, out shinfo, Native.SizeOfSHFILEINFO, 273u);
+                    icon = Icon.FromHandle(shinfo.hIcon);
+                }
+                catch
+                {
+                    icon = Misterio.Properties.Resources.DefaultIcon;
+                }
+            }
+            return icon;
+        }
+
+        /// <summary>
+        /// Grows the form with the rows of its list, as F2_QuickLaunch and F3_Windows do too.
+        /// </summary>
+        internal static void FitToRows(Form form, ListView listView)
+        {
+            int formHeight = form.MinimumSize.Height;
             try
             {
                 // Adds one row height per item after the first, up to 29, e.g. 5 items at 17 px
@@ -104,19 +126,13 @@ namespace Misterio
                     formHeight = (int)Math.Floor((float)((Program.F1.GetDesktopRectY() - Program.F1.Height) / 2 / listView.GetItemRect(0).Height)) * listView.GetItemRect(0).Height;
                 }
 
-                this.Height = formHeight;
-                Program.F1.SubFormMove(this);
+                form.Height = formHeight;
+                Program.F1.SubFormMove(form);
             }
             catch
             {
-                this.Height = formHeight;
+                form.Height = formHeight;
             }
-            this.Invalidate();
-
-            // Sorting after filling is fine because each item keeps its own image index.
-            listView.ListViewItemSorter = new ListViewItemComparer(0);
-            listView.Sort();
-            listView.Focus();
         }
 
         private void b_ShowWindows_Click(object sender, EventArgs e)
@@ -198,8 +214,9 @@ namespace Misterio
             Program.SaveHiddenWindows();
             Program.F1.HiddenWindowsCounter();
 
-            // This path turns the sound on only when F1's b_HiddenWindows is disabled.
-            if (Program.CurrentSettings.Mute && !Program.Win7 && !Program.F1.b_HiddenWindows.IsEnabled)
+            // The system-wide mute is lifted only when both hidden-window lists are empty.
+            if (Program.CurrentSettings.Mute && !Program.Win7
+                && Program.CurrentHiddenWindows.ListWindows.Count + Program.CurrentHiddenWindows.StackWindows.Count == 0)
             {
                 VolumeMixerXP.SetMute(false);
             }

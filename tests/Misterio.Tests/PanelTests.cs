@@ -1,0 +1,70 @@
+using System;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Misterio.Tests
+{
+    /// <summary>
+    /// Start, hide and show, move and exit of the panel.
+    /// </summary>
+    public class PanelTests : Desktop
+    {
+        [Fact]
+        public void Start_builds_the_panel_from_saved_settings_and_hidden_windows()
+        {
+            Program.CurrentSettings = Hotkeys();
+            Program.CurrentSettings.MisterioPosition = new Point(300, 200);
+            Program.SaveSettings();
+            Program.CurrentHiddenWindows.ListWindows.Add(0x123, new NativeMethods.WINDOWPLACEMENT { IsMuted = true });
+            Program.SaveHiddenWindows();
+            Program.CurrentSettings = new Program.Settings();
+            Program.CurrentHiddenWindows = new Program.HiddenWindows();
+
+            string counter = null;
+            Point location = Point.Empty;
+            EventHandler idle = null;
+            idle = (s, e) =>
+            {
+                Application.Idle -= idle;
+                counter = Program.F1.b_HiddenWindows.Text;
+                location = Program.F1.Location;
+                Program.F1.Close();
+            };
+            Application.Idle += idle;
+            typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+
+            Assert.Equal("1 hidden window", counter);
+            Assert.Equal(new Point(300, 200), location);
+            Assert.Equal(Keys.Control | Keys.Alt | Keys.F1, Program.CurrentSettings.HideShowMisterio);
+            // Windows hidden in an earlier run are picked again, with their stored mute state.
+            Assert.Contains(0x123, Program.SelectedWindows);
+            Assert.True(Program.CurrentHiddenWindows.ListWindows[0x123].IsMuted);
+        }
+
+        [Fact]
+        public void Minimize_tray_menu_and_hotkey_hide_and_show_the_panel_with_its_open_panels()
+        {
+            F1_Main f1 = StartPanel(Hotkeys());
+            // With a hide/show hotkey set, the panel starts hidden.
+            Assert.False(f1.Visible);
+            Press("HideShowMisterio");
+            Assert.True(f1.Visible);
+            f1.b_Help.IsChecked = true;
+            Form help = Field<F6_Help>(f1, "f6_help");
+            Assert.True(help.Visible);
+
+            Click(f1.b_Minimize);
+            Assert.False(f1.Visible);
+            Assert.False(help.Visible);
+            Assert.Equal("Show menu", f1.notifyIcon.ContextMenuStrip.Items[0].Text);
+
+            f1.notifyIcon.ContextMenuStrip.Items[0].PerformClick();
+            Pump();
+            Assert.True(f1.Visible);
+            Assert.True(help.Visible);
+            Assert.Equal("Hide menu", f1.notifyIcon.ContextMenuStrip.Items[0].Text);
+        }
+    }
+}

@@ -44,7 +44,8 @@ namespace Misterio.Tests
         }
 
         /// <summary>
-        /// Every hotkey set, Ctrl+Alt+F1 to F8 in the order of the Settings fields.
+        /// Every hotkey set, Ctrl+Shift+F1 to F8 in the order of the Settings fields (X keeps
+        /// Ctrl+Alt+F-keys for switching screens).
         /// </summary>
         private protected static Program.Settings Hotkeys()
         {
@@ -52,7 +53,7 @@ namespace Misterio.Tests
             Keys k = Keys.F1;
             foreach (FieldInfo f in typeof(Program.Settings).GetFields().Where(f => f.FieldType == typeof(Keys)))
             {
-                f.SetValue(s, Keys.Control | Keys.Alt | k++);
+                f.SetValue(s, Keys.Control | Keys.Shift | k++);
             }
             return s;
         }
@@ -138,6 +139,16 @@ namespace Misterio.Tests
                 }
             }
             return condition();
+        }
+
+        /// <summary>
+        /// Real input through the X server, while the panel's messages run.
+        /// </summary>
+        protected static void Xdotool(string args)
+        {
+            Process p = Process.Start("xdotool", args);
+            WaitFor(() => p.HasExited);
+            Pump();
         }
 
         protected static void Click(Control c)

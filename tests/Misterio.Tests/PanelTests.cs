@@ -37,7 +37,7 @@ namespace Misterio.Tests
 
             Assert.Equal("1 hidden window", counter);
             Assert.Equal(new Point(300, 200), location);
-            Assert.Equal(Keys.Control | Keys.Alt | Keys.F1, Program.CurrentSettings.HideShowMisterio);
+            Assert.Equal(Keys.Control | Keys.Shift | Keys.F1, Program.CurrentSettings.HideShowMisterio);
             // Windows hidden in an earlier run are picked again, with their stored mute state.
             Assert.Contains(0x123, Program.SelectedWindows);
             Assert.True(Program.CurrentHiddenWindows.ListWindows[0x123].IsMuted);

@@ -146,7 +146,7 @@ namespace Misterio
         private void timer_Tick(object sender, EventArgs e)
         {
             ((RichTextBox)Controls.Find("tb_" + timer.Tag.ToString(), true)[0]).SelectAll();
-            ((RichTextBox)Controls.Find("tb_" + timer.Tag.ToString(), true)[0]).SelectionBackColor = SystemColors.Control;
+            ((RichTextBox)Controls.Find("tb_" + timer.Tag.ToString(), true)[0]).BackColor = SystemColors.Control;
 
             // Clearing Tag and stopping the timer makes each highlight last for one tick only.
             timer.Tag = null;
@@ -155,14 +155,18 @@ namespace Misterio
 
         /// <summary>
         /// 16, 17 and 18 are the Shift, Control and Alt key codes. A non-modifier key replaces
-        /// HotkeyNew with KeyData, which already includes the modifiers being held.
+        /// HotkeyNew with KeyData, which already includes the modifiers being held. The code is read
+        /// from KeyCode, as Mono's KeyValue carries the modifier bits too.
         /// </summary>
         private void RichTextBox_KeyDown(object sender, KeyEventArgs e)
         {
+            // Mono still sends key events to a disabled box, as the box is after saving.
+            if (!((RichTextBox)sender).Enabled) { return; }
+
             // Store keydata
-            if (e.KeyValue == 17) { HotkeyNew |= Keys.Control; }
-            else if (e.KeyValue == 16) { HotkeyNew |= Keys.Shift; }
-            else if (e.KeyValue == 18) { HotkeyNew |= Keys.Alt; }
+            if ((int)e.KeyCode == 17) { HotkeyNew |= Keys.Control; }
+            else if ((int)e.KeyCode == 16) { HotkeyNew |= Keys.Shift; }
+            else if ((int)e.KeyCode == 18) { HotkeyNew |= Keys.Alt; }
             else { HotkeyNew = e.KeyData; }   // fill the rest with the non-modifier key
 
             ((RichTextBox)sender).Text = KeyToText(HotkeyNew);
@@ -170,10 +174,12 @@ namespace Misterio
 
         private void RichTextBox_KeyUp(object sender, KeyEventArgs e)
         {
+            if (!((RichTextBox)sender).Enabled) { return; }
+
             // Remove the key pressed
-            if (e.KeyValue == 17) { HotkeyNew &= ~Keys.Control; }
-            else if (e.KeyValue == 16) { HotkeyNew &= ~Keys.Shift; }
-            else if (e.KeyValue == 18) { HotkeyNew &= ~Keys.Alt; }
+            if ((int)e.KeyCode == 17) { HotkeyNew &= ~Keys.Control; }
+            else if ((int)e.KeyCode == 16) { HotkeyNew &= ~Keys.Shift; }
+            else if ((int)e.KeyCode == 18) { HotkeyNew &= ~Keys.Alt; }
 
             // If we release a non-modifier key, we have all modifiers stored properly.
             else
@@ -189,7 +195,8 @@ namespace Misterio
                         if (f.Name != HotkeyName && (Keys)f.GetValue(Program.CurrentSettings) == HotkeyNew)
                         {
                             ((RichTextBox)Controls.Find("tb_" + f.Name, true)[0]).SelectAll();
-                            ((RichTextBox)Controls.Find("tb_" + f.Name, true)[0]).SelectionBackColor = Color.Red;
+                            // The whole box is coloured: Mono draws no SelectionBackColor.
+                            ((RichTextBox)Controls.Find("tb_" + f.Name, true)[0]).BackColor = Color.Red;
 
                             // Tag carries the conflicting field's name so timer_Tick can find its
                             // textbox and clear the red highlight after the 500 ms interval.

@@ -66,5 +66,36 @@ namespace Misterio.Tests
             Assert.True(help.Visible);
             Assert.Equal("Hide menu", f1.notifyIcon.ContextMenuStrip.Items[0].Text);
         }
+
+        [Fact]
+        public void An_unlocked_panel_is_dragged_by_its_title_snaps_to_the_edge_and_keeps_its_place()
+        {
+            F1_Main f1 = StartPanel(Hotkeys());
+            Press("HideShowMisterio");
+            Click(Field<ImageButton>(f1, "b_Lock"));
+            Assert.Equal("\U0001F513", f1.b_Lock.Text);
+
+            // The title is grabbed 10 px right of its left end and let go 5 px from the screen's.
+            Xdotool("mousemove " + (f1.Left + 46) + " " + (f1.Top + 5) + " mousedown 1");
+            Xdotool("mousemove 300 400 sleep 0.1 mousemove 51 400 sleep 0.1 mouseup 1");
+            Assert.Equal(new Point(0, 395), f1.Location);
+            Assert.Equal(new Point(0, 395), Program.CurrentSettings.MisterioPosition);
+            Assert.Contains("<X>0</X>", System.IO.File.ReadAllText(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Settings.xml")));
+        }
+
+        [Fact]
+        public void The_close_button_and_the_tray_menus_Exit_end_the_program()
+        {
+            F1_Main f1 = StartPanel(Hotkeys());
+            Click(f1.b_Close);
+            Assert.True(f1.IsDisposed);
+
+            f1 = StartPanel(Hotkeys());
+            Assert.True(f1.notifyIcon.Visible);
+            f1.notifyIcon.ContextMenuStrip.Items[1].PerformClick();
+            Pump();
+            Assert.True(f1.IsDisposed);
+            Assert.False(f1.notifyIcon.Visible);
+        }
     }
 }

@@ -21,12 +21,12 @@ namespace Misterio.Tests
         }
 
         /// <summary>
-        /// Holds the modifiers, taps the key and lets go, as a person does, over the panel: with
-        /// no window manager the keyboard follows the pointer.
+        /// Holds the modifiers, taps the key and lets go, as a person does, into the panel.
         /// </summary>
         private static void Type(Form over, string modifiers, string key)
         {
             Xdotool("mousemove " + (over.Left + 300) + " " + (over.Top + 5));
+            NativeMethods.SetForegroundWindow(over.Handle);
             Xdotool("keydown " + modifiers + " keydown " + key + " sleep 0.1 keyup " + key + " sleep 0.2 keyup " + modifiers);
         }
 

@@ -481,9 +481,21 @@ static void changed(void)
     if (write(wake[1], "x", 1) < 0) return;
 }
 
+/* Windows frees the hotkeys of a destroyed window: registrations of windows gone are dropped. */
+static void forget_gone(void)
+{
+    XWindowAttributes a;
+    int i;
+    if (!enter()) return;
+    for (i = nhk - 1; i >= 0; i--)
+        if (!XGetWindowAttributes(dpy, hks[i].w, &a)) hks[i] = hks[--nhk];
+    leave(0);
+}
+
 EXPORT int RegisterHotKey(void *hWnd, int id, unsigned fsModifiers, unsigned vk)
 {
     int i;
+    forget_gone();
     pthread_mutex_lock(&lock_);
     /* Only an id already taken on this window fails; the caller tries the next id then. */
     for (i = 0; i < nhk; i++)

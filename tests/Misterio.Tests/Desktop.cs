@@ -68,6 +68,22 @@ namespace Misterio.Tests
         }
 
         /// <summary>
+        /// Runs Program.Main, does the work once the panel is up, and closes it.
+        /// </summary>
+        protected static void RunProgram(Action whileRunning)
+        {
+            EventHandler idle = null;
+            idle = (s, e) =>
+            {
+                Application.Idle -= idle;
+                whileRunning();
+                Program.F1.Close();
+            };
+            Application.Idle += idle;
+            typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+        }
+
+        /// <summary>
         /// Starts another program and waits for its window.
         /// </summary>
         protected int StartWindow(out Process p, string program = "xlogo")

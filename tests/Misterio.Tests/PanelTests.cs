@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -24,16 +23,11 @@ namespace Misterio.Tests
 
             string counter = null;
             Point location = Point.Empty;
-            EventHandler idle = null;
-            idle = (s, e) =>
+            RunProgram(() =>
             {
-                Application.Idle -= idle;
                 counter = Program.F1.b_HiddenWindows.Text;
                 location = Program.F1.Location;
-                Program.F1.Close();
-            };
-            Application.Idle += idle;
-            typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            });
 
             Assert.Equal("1 hidden window", counter);
             Assert.Equal(new Point(300, 200), location);

@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -104,15 +103,7 @@ namespace Misterio.Tests
             Program.SelectedWindows.Clear();
             Program.CurrentHiddenWindows = new Program.HiddenWindows();
 
-            EventHandler idle = null;
-            idle = (s, e) =>
-            {
-                Application.Idle -= idle;
-                Press("ShowWindow");
-                Program.F1.Close();
-            };
-            Application.Idle += idle;
-            typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            RunProgram(() => Press("ShowWindow"));
 
             Assert.True(NativeMethods.IsWindowVisible((IntPtr)a));
             Assert.Empty(Program.CurrentHiddenWindows.ListWindows);

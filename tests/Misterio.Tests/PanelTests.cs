@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using Xunit;
 
 namespace Misterio.Tests
@@ -15,6 +16,7 @@ namespace Misterio.Tests
         {
             Program.CurrentSettings = Hotkeys();
             Program.CurrentSettings.MisterioPosition = new Point(300, 200);
+            Program.CurrentSettings.AutorunOnStartup = true;
             Program.SaveSettings();
             Program.CurrentHiddenWindows.ListWindows.Add(0x123, new NativeMethods.WINDOWPLACEMENT { IsMuted = true });
             Program.SaveHiddenWindows();
@@ -32,6 +34,9 @@ namespace Misterio.Tests
             Assert.Equal("1 hidden window", counter);
             Assert.Equal(new Point(300, 200), location);
             Assert.Equal(Keys.Control | Keys.Shift | Keys.F1, Program.CurrentSettings.HideShowMisterio);
+            RegistryKey run = Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run");
+            Assert.Equal(AppDomain.CurrentDomain.BaseDirectory + "Misterio.exe", run.GetValue("Misterio"));
+            run.DeleteValue("Misterio");
             // Windows hidden in an earlier run are picked again, with their stored mute state.
             Assert.Contains(0x123, Program.SelectedWindows);
             Assert.True(Program.CurrentHiddenWindows.ListWindows[0x123].IsMuted);

@@ -25,13 +25,12 @@ namespace Misterio
             {
                 if (f.FieldType == typeof(bool))
                 {
-                    ((ImageButton)Controls.Find("b_" + f.Name, true)[0]).IsChecked = (bool)f.GetValue(Program.CurrentSettings);
+                    ImageButton b = (ImageButton)Controls.Find("b_" + f.Name, true)[0];
+                    b.IsChecked = (bool)f.GetValue(Program.CurrentSettings);
+                    // Subscribed after loading, so showing the stored value changes nothing.
+                    b.CheckedChanged += new EventHandler(this.Setting_CheckedChanged);
                 }
             }
-            // Subscribed after loading, so showing the stored values changes nothing.
-            b_NotifyIcon.CheckedChanged += new EventHandler(this.Setting_CheckedChanged);
-            b_AutorunOnStartup.CheckedChanged += new EventHandler(this.Setting_CheckedChanged);
-            b_Mute.CheckedChanged += new EventHandler(this.Setting_CheckedChanged);
         }
 
         private void Setting_CheckedChanged(object sender, EventArgs e)

@@ -104,7 +104,10 @@ namespace Misterio
         /// </summary>
         internal static void FitToRows(Form form, ListView listView)
         {
-            int formHeight = form.MinimumSize.Height;
+            // Mono scales the controls to its font but not MinimumSize, so the height also starts
+            // from the rest of the form as it stands and the list's designed one-row 18 px; both
+            // give MinimumSize where the font measures as designed.
+            int formHeight = Math.Max(form.MinimumSize.Height, form.Height - listView.Height + 18);
             try
             {
                 // Adds one row height per item after the first, up to 29, e.g. 5 items at 17 px

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -36,17 +37,20 @@ namespace Misterio.Tests
         }
 
         /// <summary>
-        /// Selects the rows of the hidden windows list and clicks "Show selected windows".
+        /// Clicks the window's row in the hidden windows list, then "Show selected windows".
         /// </summary>
-        private static void ShowFromList(F1_Main f1, params int[] handles)
+        private static void ShowFromList(F1_Main f1, int handle)
         {
             f1.b_HiddenWindows.IsChecked = true;
             Pump();
             F7_HiddenWindows f7 = Field<F7_HiddenWindows>(f1, "f7_hiddenwindows");
-            foreach (ListViewItem item in Field<ListView>(f7, "listView").Items)
-            {
-                item.Selected = handles.Contains(Convert.ToInt32(item.SubItems[2].Text, 16));
-            }
+            ListView list = Field<ListView>(f7, "listView");
+            ListViewItem item = list.Items.Cast<ListViewItem>().First(i => Convert.ToInt32(i.SubItems[2].Text, 16) == handle);
+            // The row lies inside the list, where no scroll bar covers it.
+            Assert.True(list.ClientRectangle.Contains(item.Bounds));
+            Point p = list.PointToScreen(new Point(item.Bounds.Left + 50, item.Bounds.Top + item.Bounds.Height / 2));
+            Xdotool("mousemove " + p.X + " " + p.Y + " click 1");
+            Assert.True(item.Selected);
             Click(Field<ImageButton>(f7, "b_ShowWindows"));
         }
 

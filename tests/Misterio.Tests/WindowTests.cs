@@ -100,6 +100,8 @@ namespace Misterio.Tests
             Pick(OpenWindowsList(f1), a);
             Press("HideWindow");
             f1.Close();
+            // The restarted panel takes its hotkeys from the file.
+            Program.SaveSettings();
             Program.SelectedWindows.Clear();
             Program.CurrentHiddenWindows = new Program.HiddenWindows();
 

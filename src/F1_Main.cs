@@ -397,11 +397,12 @@ namespace Misterio
                             fsMod = fsMod | NativeMethods.fsModifiers.MOD_ALT;
                         }
                         //remove ctrl/alt/shift
-                        while (!NativeMethods.RegisterHotKey((IntPtr)Handle, counter, fsMod, (uint)k & ~(uint)Keys.Alt & ~(uint)Keys.Control & ~(uint)Keys.Shift))
+                        // A combination that another hotkey holds fails for every id, so it is left
+                        // unregistered rather than tried again.
+                        if (NativeMethods.RegisterHotKey((IntPtr)Handle, counter, fsMod, (uint)k & ~(uint)Keys.Alt & ~(uint)Keys.Control & ~(uint)Keys.Shift))
                         {
-                            counter++;
+                            Hotkeys.Add(f.Name, counter);
                         }
-                        Hotkeys.Add(f.Name, counter);
                         counter++;
                     }
                 }

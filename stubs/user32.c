@@ -376,12 +376,15 @@ static void grab(int kc, unsigned mask, int on)
     }
 }
 
-/* Makes the thread's grabs match the table: releases the ones no longer used, adds new ones. */
+/* The (keycode, mask) pairs the thread holds on the server; under lock_. */
+static struct grabbed { int kc; unsigned mask; } held[MAXHK];
+static int nheld;
+
+/* Makes the thread's grabs match the table: releases the ones no longer used, adds new ones.
+ * All under lock_, so RegisterHotKey sees held as it stands on the server. */
 static void sync_grabs(void)
 {
-    static struct { int kc; unsigned mask; } held[MAXHK];
-    static int nheld;
-    struct { int kc; unsigned mask; } want[MAXHK];
+    struct grabbed want[MAXHK];
     int nwant = 0, i, j;
     pthread_mutex_lock(&lock_);
     for (i = 0; i < nhk; i++) {
@@ -391,7 +394,6 @@ static void sync_grabs(void)
         for (j = 0; j < nwant && !(want[j].kc == kc && want[j].mask == xmods(hks[i].mods)); j++) ;
         if (j == nwant) { want[nwant].kc = kc; want[nwant++].mask = xmods(hks[i].mods); }
     }
-    pthread_mutex_unlock(&lock_);
     own_errors();
     for (i = 0; i < nheld; i++) {
         for (j = 0; j < nwant && !(want[j].kc == held[i].kc && want[j].mask == held[i].mask); j++) ;
@@ -404,7 +406,8 @@ static void sync_grabs(void)
     memcpy(held, want, sizeof want);
     nheld = nwant;
     hk_err = 0;
-    XSync(hk_dpy, False); /* a key another program grabbed gives BadAccess: it stays dead */
+    XSync(hk_dpy, False); /* a key another program grabbed since gives BadAccess: it stays dead */
+    pthread_mutex_unlock(&lock_);
 }
 
 /* One WM_HOTKEY per press to each window that registered the key. */
@@ -492,27 +495,35 @@ static void forget_gone(void)
     leave(0);
 }
 
+/* As on Windows, keys that another hotkey holds fail: one in the table, or another program's,
+ * whose grab on the root refuses a grab of ours with BadAccess (one the thread holds is ours). */
 EXPORT int RegisterHotKey(void *hWnd, int id, unsigned fsModifiers, unsigned vk)
 {
-    int i;
+    int i, kc;
+    KeySym ks = keysym(vk);
+    unsigned mask = xmods(fsModifiers);
     forget_gone();
-    pthread_mutex_lock(&lock_);
-    /* Only an id already taken on this window fails; the caller tries the next id then. */
+    if (!enter()) return 0;
     for (i = 0; i < nhk; i++)
-        if (hks[i].w == HWND(hWnd) && hks[i].id == id) break;
-    if (i < nhk) { pthread_mutex_unlock(&lock_); return 0; }
-    if (nhk == MAXHK) { /* failing would make the caller loop for ever */
-        pthread_mutex_unlock(&lock_);
+        if (hks[i].vk == vk && xmods(hks[i].mods) == mask) return leave(0);
+    kc = ks == NoSymbol ? 0 : XKeysymToKeycode(dpy, ks);
+    for (i = 0; i < nheld && !(held[i].kc == kc && held[i].mask == mask); i++) ;
+    if (kc && i == nheld) {
+        XGrabKey(dpy, kc, mask, DefaultRootWindow(dpy), False, GrabModeAsync, GrabModeAsync);
+        XSync(dpy, False);
+        if (err) return leave(0);
+        XUngrabKey(dpy, kc, mask, DefaultRootWindow(dpy));
+    }
+    if (nhk == MAXHK) {
         fprintf(stderr, "user32: more than %d hotkeys, id %d not grabbed\n", MAXHK, id);
-        return 1;
+        return leave(0);
     }
     hks[nhk].w = HWND(hWnd);
     hks[nhk].id = id;
     hks[nhk].mods = fsModifiers;
     hks[nhk++].vk = vk;
     changed();
-    pthread_mutex_unlock(&lock_);
-    return 1;
+    return leave(1);
 }
 
 EXPORT int UnregisterHotKey(void *hWnd, int id)

@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -179,7 +181,15 @@ namespace Misterio.Tests
         {
             Process pa;
             int a = StartWindow(out pa);
+            // Another hotkey holds HideWindow's Ctrl+Shift+F2 for 5 s: the panel starts without it
+            // (one that kept trying would hang until then and take it).
+            Form holder = new Form();
+            IntPtr h = holder.Handle;
+            NativeMethods.RegisterHotKey(h, 1, NativeMethods.fsModifiers.MOD_CONTROL | NativeMethods.fsModifiers.MOD_SHIFT, (uint)Keys.F2);
+            new Thread(() => { Thread.Sleep(5000); NativeMethods.UnregisterHotKey(h, 1); }).Start();
             F1_Main f1 = StartPanel(Hotkeys());
+            Assert.DoesNotContain("HideWindow", Field<Dictionary<string, int>>(f1, "Hotkeys").Keys);
+            holder.Dispose();
             Assert.False(f1.Visible);
             NativeMethods.SetForegroundWindow((IntPtr)a);
 

@@ -777,6 +777,7 @@ namespace Misterio
                 }
                 catch { }
             }
+            Program.SaveHiddenWindows();
             HiddenWindowsCounter();
         }
 

@@ -176,6 +176,10 @@ namespace Misterio
         {
             if (!((RichTextBox)sender).Enabled) { return; }
 
+            // Once a non-modifier key is down the combination is whole, so a modifier let go
+            // before that key stays in it.
+            if ((HotkeyNew & Keys.KeyCode) != Keys.None && (int)e.KeyCode >= 16 && (int)e.KeyCode <= 18) { return; }
+
             // Remove the key pressed
             if ((int)e.KeyCode == 17) { HotkeyNew &= ~Keys.Control; }
             else if ((int)e.KeyCode == 16) { HotkeyNew &= ~Keys.Shift; }

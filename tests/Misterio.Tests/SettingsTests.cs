@@ -23,11 +23,12 @@ namespace Misterio.Tests
         /// <summary>
         /// Holds the modifiers, taps the key and lets go, as a person does, into the panel.
         /// </summary>
-        private static void Type(Form over, string modifiers, string key)
+        private static void Type(Form over, string modifiers, string key, bool modifiersLetGoFirst = false)
         {
             Xdotool("mousemove " + (over.Left + 300) + " " + (over.Top + 5));
             NativeMethods.SetForegroundWindow(over.Handle);
-            Xdotool("keydown " + modifiers + " keydown " + key + " sleep 0.1 keyup " + key + " sleep 0.2 keyup " + modifiers);
+            string up = modifiersLetGoFirst ? "keyup " + modifiers + " sleep 0.2 keyup " + key : "keyup " + key + " sleep 0.2 keyup " + modifiers;
+            Xdotool("keydown " + modifiers + " keydown " + key + " sleep 0.1 " + up);
         }
 
         [Fact]
@@ -70,6 +71,10 @@ namespace Misterio.Tests
             Assert.Equal(Keys.Control | Keys.Shift | Keys.H, Program.CurrentSettings.HideWindow);
             Assert.Equal("Ctrl + Shift + H", hideWindow.Text);
             Assert.False(Field<ImageButton>(f5, "l_HideWindow").IsChecked);
+            // Modifiers let go before the key stay in the combination.
+            Click(Field<ImageButton>(f5, "l_KillWindow"));
+            Type(f5, "ctrl+shift", "k", true);
+            Assert.Equal(Keys.Control | Keys.Shift | Keys.K, Program.CurrentSettings.KillWindow);
 
             // Another hotkey's combination flashes that one's box red and is refused.
             Keys showWindow = Program.CurrentSettings.ShowWindow;

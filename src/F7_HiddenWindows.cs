@@ -89,7 +89,9 @@ namespace Misterio
                 {
                     Native.SHFILEINFO shinfo = new Native.SHFILEINFO(true);
                     NativeMethods.SHGetFileInfo(Process.GetProcessById(pid).MainModule.FileName, 256, out shinfo, Native.SizeOfSHFILEINFO, 273u);
-                    icon = Icon.FromHandle(shinfo.hIcon);
+                    // A copy is kept, so the shell's handle can be destroyed.
+                    icon = (Icon)Icon.FromHandle(shinfo.hIcon).Clone();
+                    NativeMethods.DestroyIcon(shinfo.hIcon);
                 }
                 catch
                 {

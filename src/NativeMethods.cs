@@ -158,6 +158,9 @@ namespace Misterio
         [DllImport("user32.dll")]
         internal static extern bool IsWindowVisible(IntPtr hWnd);
 
+        [DllImport("user32.dll")]
+        internal static extern bool DestroyIcon(IntPtr hIcon);
+
         [DllImport("shell32.dll")]
         internal static extern IntPtr SHGetFileInfo(string pszPath, uint dwFileAttributes, out Native.SHFILEINFO psfi, uint cbFileInfo, uint uFlags);
 

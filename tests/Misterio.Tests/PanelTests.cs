@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
@@ -64,6 +65,17 @@ namespace Misterio.Tests
             Assert.True(f1.Visible);
             Assert.True(help.Visible);
             Assert.Equal("Hide menu", f1.notifyIcon.ContextMenuStrip.Items[0].Text);
+
+            // Without a hide/show hotkey the tray icon, turned off or not, is the way back. The
+            // warning is closed as soon as it shows.
+            f1.Close();
+            Timer ok = new Timer { Interval = 100, Enabled = true };
+            ok.Tick += (s, e) => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Warning!")?.Close();
+            f1 = StartPanel(new Program.Settings { NotifyIcon = false });
+            ok.Dispose();
+            Click(f1.b_Minimize);
+            Assert.False(f1.Visible);
+            Assert.True(f1.notifyIcon.Visible);
         }
 
         [Fact]

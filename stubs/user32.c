@@ -513,6 +513,7 @@ EXPORT int RegisterHotKey(void *hWnd, int id, unsigned fsModifiers, unsigned vk)
         XSync(dpy, False);
         if (err) return leave(0);
         XUngrabKey(dpy, kc, mask, DefaultRootWindow(dpy));
+        XSync(dpy, False); /* let go before the thread grabs it */
     }
     if (nhk == MAXHK) {
         fprintf(stderr, "user32: more than %d hotkeys, id %d not grabbed\n", MAXHK, id);

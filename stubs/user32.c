@@ -380,33 +380,37 @@ static void grab(int kc, unsigned mask, int on)
 static struct grabbed { int kc; unsigned mask; } held[MAXHK];
 static int nheld;
 
+/* Whether (kc, mask) is among the n pairs of set. */
+static int has(const struct grabbed *set, int n, int kc, unsigned mask)
+{
+    while (n-- > 0)
+        if (set[n].kc == kc && set[n].mask == mask) return 1;
+    return 0;
+}
+
 /* Makes the thread's grabs match the table: releases the ones no longer used, adds new ones.
  * All under lock_, so RegisterHotKey sees held as it stands on the server. */
 static void sync_grabs(void)
 {
     struct grabbed want[MAXHK];
-    int nwant = 0, i, j;
+    int nwant = 0, i;
     pthread_mutex_lock(&lock_);
     for (i = 0; i < nhk; i++) {
         KeySym ks = keysym(hks[i].vk);
         int kc = ks == NoSymbol ? 0 : XKeysymToKeycode(hk_dpy, ks);
         if (!kc) continue;
-        for (j = 0; j < nwant && !(want[j].kc == kc && want[j].mask == xmods(hks[i].mods)); j++) ;
-        if (j == nwant) { want[nwant].kc = kc; want[nwant++].mask = xmods(hks[i].mods); }
+        if (!has(want, nwant, kc, xmods(hks[i].mods))) { want[nwant].kc = kc; want[nwant++].mask = xmods(hks[i].mods); }
     }
     own_errors();
-    for (i = 0; i < nheld; i++) {
-        for (j = 0; j < nwant && !(want[j].kc == held[i].kc && want[j].mask == held[i].mask); j++) ;
-        if (j == nwant) grab(held[i].kc, held[i].mask, 0);
-    }
-    for (j = 0; j < nwant; j++) {
-        for (i = 0; i < nheld && !(want[j].kc == held[i].kc && want[j].mask == held[i].mask); i++) ;
-        if (i == nheld) grab(want[j].kc, want[j].mask, 1);
-    }
+    for (i = 0; i < nheld; i++)
+        if (!has(want, nwant, held[i].kc, held[i].mask)) grab(held[i].kc, held[i].mask, 0);
+    for (i = 0; i < nwant; i++)
+        if (!has(held, nheld, want[i].kc, want[i].mask)) grab(want[i].kc, want[i].mask, 1);
     memcpy(held, want, sizeof want);
     nheld = nwant;
     hk_err = 0;
-    XSync(hk_dpy, False); /* a key another program grabbed since gives BadAccess: it stays dead */
+    /* a key another program grabbed after RegisterHotKey looked gives BadAccess: it stays dead */
+    XSync(hk_dpy, False);
     pthread_mutex_unlock(&lock_);
 }
 
@@ -507,8 +511,7 @@ EXPORT int RegisterHotKey(void *hWnd, int id, unsigned fsModifiers, unsigned vk)
     for (i = 0; i < nhk; i++)
         if (hks[i].vk == vk && xmods(hks[i].mods) == mask) return leave(0);
     kc = ks == NoSymbol ? 0 : XKeysymToKeycode(dpy, ks);
-    for (i = 0; i < nheld && !(held[i].kc == kc && held[i].mask == mask); i++) ;
-    if (kc && i == nheld) {
+    if (kc && !has(held, nheld, kc, mask)) {
         XGrabKey(dpy, kc, mask, DefaultRootWindow(dpy), False, GrabModeAsync, GrabModeAsync);
         XSync(dpy, False);
         if (err) return leave(0);
